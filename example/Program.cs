@@ -1,5 +1,5 @@
-// Plays the host program: it makes two stand-in chassis, picks chassis 2 by its number and reads
-// its settings and power supply bays through the library.
+// Plays the host program: it makes two stand-in chassis, picks chassis 2 by its number, sets and
+// reads back its clock output and fan mode, and lists its power supply bays through the library.
 using System;
 using System.Linq;
 using NationalInstruments.SystemConfiguration;
@@ -26,9 +26,12 @@ for (int i = 0; i < 2; ++i)
 Filter filter = new Filter();
 filter.SetPxiChassisNumber(2);
 HardwareResource picked = chassis.Single(resource => filter.Matches(resource));
+Console.WriteLine("Picked chassis number: " + picked.GetPxiChassisNumber());
 
 picked.SetPxiExternalClockOutputSource(PxiExternalClockOutputSources.PXI_CLK10);
 Console.WriteLine("External Clock Output source: " + picked.GetPxiExternalClockOutputSource());
+picked.SetPxiFanMode(PxiFanModes.High);
+Console.WriteLine("Fan mode: " + picked.GetPxiFanMode());
 
 foreach (PxiPowerSupplyBay bay in picked.GetPxiPowerSupplyBays())
   Console.WriteLine($"{bay.Name}: {bay.State}, {bay.MaximumPower} W max, {bay.PowerReading} W, intake {bay.IntakeTemperature} C, {bay.PowerLineFrequency} Hz");

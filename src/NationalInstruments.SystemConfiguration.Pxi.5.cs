@@ -55,7 +55,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     ///   Gets the chassis number of the PXI chassis that a PXI module is located in.
     /// </summary>
     /// <param name="rsrc">PXI chassis hardware resource.</param>
-    public static int GetPxiChassisNumber(this HardwareResource rsrc) => (int)rsrc.GetPropertyValue(PxiChassisNumberProperty);
+    public static int GetPxiChassisNumber(this HardwareResource rsrc) => (int)(uint)rsrc.GetPropertyValue(PxiChassisNumberProperty);
 
     /// <summary>
     ///   Sets the chassis number of the PXI chassis that a PXI module is located in.
@@ -95,7 +95,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     ///   Gets or sets the fan control mode.
     /// </summary>
-    public static PxiFanModes GetPxiFanMode(this HardwareResource rsrc) => (PxiFanModes)rsrc.GetPropertyValue(PxiFanModeProperty);
+    public static PxiFanModes GetPxiFanMode(this HardwareResource rsrc) => (PxiFanModes)(uint)rsrc.GetPropertyValue(PxiFanModeProperty);
 
     /// <summary>
     ///   Gets or sets the fan control mode.
@@ -105,7 +105,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     ///   Gets the preferred fan rotation speed in RPMs setting for manual mode.
     /// </summary>
-    public static int GetPxiFanUserRpm(this HardwareResource rsrc) => (int)rsrc.GetPropertyValue(PxiFanUserRpmProperty);
+    public static int GetPxiFanUserRpm(this HardwareResource rsrc) => (int)(uint)rsrc.GetPropertyValue(PxiFanUserRpmProperty);
 
     /// <summary>
     ///   Sets the preferred fan rotation speed in RPMs setting for manual mode.
@@ -119,23 +119,23 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     ///   A bit mask of which fan modes are supported in the chassis.
     /// </summary>
-    public static PxiFanModes GetPxiSupportedFanModes(this HardwareResource rsrc) => (PxiFanModes)rsrc.GetPropertyValue(PxiSupportedFanModesProperty);
+    public static PxiFanModes GetPxiSupportedFanModes(this HardwareResource rsrc) => (PxiFanModes)(uint)rsrc.GetPropertyValue(PxiSupportedFanModesProperty);
 
     /// <summary>
     ///   Gets the lower bound of the fan speed in RPMs that the user can set in manual fan control mode.
     ///   Some chassis have a lower bound above 0 RPM to encure the chassis never gets too warm, even when fan speed is set to 0 RPMs.
     /// </summary>
-    public static int GetPxiFanManualRpmLowerBound(this HardwareResource rsrc) => (int)rsrc.GetPropertyValue(PxiFanManualRpmLowerBoundProperty);
+    public static int GetPxiFanManualRpmLowerBound(this HardwareResource rsrc) => (int)(uint)rsrc.GetPropertyValue(PxiFanManualRpmLowerBoundProperty);
 
     /// <summary>
     ///   Gets the greater than or equal to maximum rated fan rotation speed for the chassis fans.
     /// </summary>
-    public static int GetPxiFanManualRpmUpperBound(this HardwareResource rsrc) => (int)rsrc.GetPropertyValue(PxiFanManualRpmUpperBoundProperty);
+    public static int GetPxiFanManualRpmUpperBound(this HardwareResource rsrc) => (int)(uint)rsrc.GetPropertyValue(PxiFanManualRpmUpperBoundProperty);
 
     /// <summary>
     ///   Gets or sets the air cooling profile set in this chassis.
     /// </summary>
-    public static PxiCoolingProfiles GetPxiCoolingProfile(this HardwareResource rsrc) => (PxiCoolingProfiles)rsrc.GetPropertyValue(PxiCoolingProfileProperty);
+    public static PxiCoolingProfiles GetPxiCoolingProfile(this HardwareResource rsrc) => (PxiCoolingProfiles)(uint)rsrc.GetPropertyValue(PxiCoolingProfileProperty);
 
     /// <summary>
     ///   Gets or sets the air cooling profile set in this chassis.
@@ -150,7 +150,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     ///   Gets the air cooling profiles that are supported in this chassis.
     /// </summary>
-    public static PxiCoolingProfiles GetPxiSupportedCoolingProfiles(this HardwareResource rsrc) => (PxiCoolingProfiles)rsrc.GetPropertyValue(PxiSupportedCoolingProfilesProperty);
+    public static PxiCoolingProfiles GetPxiSupportedCoolingProfiles(this HardwareResource rsrc) => (PxiCoolingProfiles)(uint)rsrc.GetPropertyValue(PxiSupportedCoolingProfilesProperty);
 
     /// <summary>
     ///   Gets or sets whether or not the user cooling profile override is enabled and in use.
@@ -172,7 +172,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     ///   Gets or sets the way the chassis synchronizes the sleep and wake transition across all slots.
     /// </summary>
-    public static PxiInhibitModes GetPxiInhibitMode(this HardwareResource rsrc) => (PxiInhibitModes)rsrc.GetPropertyValue(PxiInhibitModeProperty);
+    public static PxiInhibitModes GetPxiInhibitMode(this HardwareResource rsrc) => (PxiInhibitModes)(uint)rsrc.GetPropertyValue(PxiInhibitModeProperty);
 
     /// <summary>
     ///   Gets or sets the way the chassis synchronizes the sleep and wake transition across all slots.
@@ -182,7 +182,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     ///   Gets the Inhibit Mode settings are supported by the chassis.
     /// </summary>
-    public static PxiInhibitModes GetPxiSupportedInhibitModes(this HardwareResource rsrc) => (PxiInhibitModes)rsrc.GetPropertyValue(PxiSupportedInhibitModesProperty);
+    public static PxiInhibitModes GetPxiSupportedInhibitModes(this HardwareResource rsrc) => (PxiInhibitModes)(uint)rsrc.GetPropertyValue(PxiSupportedInhibitModesProperty);
 
     /// <summary>
     ///   Sets the action to take in regards to doing external calibration.
@@ -196,7 +196,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     ///   This method should be used in conjunction with the PXI Chassis Module's Routing Service and Clock Distribution Service.
     ///   See the PXI Platform Services documentation for details on external calibration procedure.
     /// </summary>
-    public static int GetPxiCalExtDacValue(this HardwareResource rsrc) => (int)rsrc.GetPropertyValue(PxiCalExtDacValueProperty);
+    public static int GetPxiCalExtDacValue(this HardwareResource rsrc) => (int)(uint)rsrc.GetPropertyValue(PxiCalExtDacValueProperty);
 
     /// <summary>
     ///   Sets the DAC Value to be written to the chassis.
@@ -215,7 +215,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     ///   Gets the PXI Chassis LED Blink Pattern. Allows you to replace the default chassis blink pattern with a custom pattern.
     /// </summary>
     /// <param name="rsrc">PXI chassis hardware resource.</param>
-    public static int GetPxiChassisLedBlinkPattern(this HardwareResource rsrc) => (int)rsrc.GetPropertyValue(PxiChassisLedBlinkPattern);
+    public static int GetPxiChassisLedBlinkPattern(this HardwareResource rsrc) => (int)(uint)rsrc.GetPropertyValue(PxiChassisLedBlinkPattern);
 
     /// <summary>
     ///   Sets the PXI Chassis LED Blink Pattern. Allows you to replace the default chassis blink pattern with a custom pattern.

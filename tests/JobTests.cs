@@ -20,6 +20,14 @@ namespace NationalInstruments.SystemConfiguration.Pxi.Tests
     }
 
     [Fact]
+    public void J1_ChassisNumber()
+    {
+      this._chassis.SetPxiChassisNumber(3);
+
+      Assert.Equal(3, this._chassis.GetPxiChassisNumber());
+    }
+
+    [Fact]
     public void J2_FilterPicksTheChassisWithTheNumber()
     {
       HardwareResource[] chassis = { new HardwareResource(new ResourceAccessor()), new HardwareResource(new ResourceAccessor()), this._chassis };
@@ -41,6 +49,66 @@ namespace NationalInstruments.SystemConfiguration.Pxi.Tests
       Assert.Equal(PxiClock10Sources.ExternalTimingModule, this._chassis.GetPxiClock10Source());
       Assert.Equal(PxiInternalOscillators.OCXO, this._chassis.GetPxiInternalOscillator());
       Assert.Equal(PxiExternalClockOutputSources.InternalOscillator, this._chassis.GetPxiExternalClockOutputSource());
+    }
+
+    [Fact]
+    public void J4_FanControl()
+    {
+      this._accessor[185606144] = 5;
+      this._accessor[185634816] = 1000;
+      this._accessor[185638912] = 4000;
+      this._chassis.SetPxiFanMode(PxiFanModes.SafeManual);
+      this._chassis.SetPxiFanUserRpm(1500);
+
+      Assert.Equal(PxiFanModes.SafeManual, this._chassis.GetPxiFanMode());
+      Assert.Equal(1500, this._chassis.GetPxiFanUserRpm());
+      Assert.Equal(PxiFanModes.Auto | PxiFanModes.High, this._chassis.GetPxiSupportedFanModes());
+      Assert.Equal(1000, this._chassis.GetPxiFanManualRpmLowerBound());
+      Assert.Equal(4000, this._chassis.GetPxiFanManualRpmUpperBound());
+    }
+
+    [Fact]
+    public void J5_CoolingProfile()
+    {
+      this._accessor[185663488] = 3;
+      this._accessor[185614336] = 3;
+      this._chassis.SetPxiCoolingProfile(PxiCoolingProfiles.Profile58W);
+      this._chassis.SetPxiEnableUserOverrideOfCoolingProfile(true);
+
+      Assert.Equal(PxiCoolingProfiles.Profile58W, this._chassis.GetPxiCoolingProfile());
+      Assert.True(this._chassis.GetPxiEnableUserOverrideOfCoolingProfile());
+      Assert.Equal(PxiCoolingProfileSource.UserOverrideOfModuleRequest, this._chassis.GetPxiCoolingProfileSource());
+      Assert.Equal(PxiCoolingProfiles.Profile38W | PxiCoolingProfiles.Profile58W, this._chassis.GetPxiSupportedCoolingProfiles());
+    }
+
+    [Fact]
+    public void J6_PowerRedundancyAndInhibitMode()
+    {
+      this._accessor[186798080] = true;
+      this._accessor[186810368] = 3;
+      this._chassis.SetPxiInhibitMode(PxiInhibitModes.Manual);
+
+      Assert.True(this._chassis.GetArePxiPowerSuppliesRedundant());
+      Assert.Equal(PxiInhibitModes.Manual, this._chassis.GetPxiInhibitMode());
+      Assert.Equal(PxiInhibitModes.Default | PxiInhibitModes.Manual, this._chassis.GetPxiSupportedInhibitModes());
+    }
+
+    [Fact]
+    public void J7_ExternalCalibration()
+    {
+      this._chassis.SetPxiCalExtAction(PxiCalExtActions.OcxoStart);
+      this._chassis.SetPxiCalExtDacValue(2048);
+
+      Assert.Equal(1u, this._accessor[186908672]);
+      Assert.Equal(2048, this._chassis.GetPxiCalExtDacValue());
+    }
+
+    [Fact]
+    public void J8_LedBlinkPattern()
+    {
+      this._chassis.SetPxiChassisLedBlinkPattern((int)PxiChassisLEDBlinkPattern.Three_Blink_Steady_Blink);
+
+      Assert.Equal(16, this._chassis.GetPxiChassisLedBlinkPattern());
     }
 
     [Fact]
