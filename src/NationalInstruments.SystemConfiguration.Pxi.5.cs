@@ -228,7 +228,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// Read-only complex property: the setter delegate is null, so the bay list can only be
     /// obtained, never assigned. The getter builds the list object from the resource's accessor.
     /// </summary>
-    private static readonly ResourceProperty PxiPowerSupplyBayListProperty = ResourceProperty.RegisterComplexType(new ResourceProperty.GetterDelegate(CreatePxiPowerSupplyBayList), (ResourceProperty.SetterDelegate)null);
+    private static readonly ResourceProperty PxiPowerSupplyBayListProperty = ResourceProperty.RegisterComplexType(CreatePxiPowerSupplyBayList, null);
 
     /// <summary>
     ///   Gets a list of power supply bays of a resource
@@ -249,7 +249,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     /// Read-only complex property like the bay list: it has a getter delegate and a null setter.
     /// </summary>
-    private static readonly ResourceProperty PxiHighDensityTriggerPortListProperty = ResourceProperty.RegisterComplexType(new ResourceProperty.GetterDelegate(CreatePxiHighDensityTriggerPortList), (ResourceProperty.SetterDelegate)null);
+    private static readonly ResourceProperty PxiHighDensityTriggerPortListProperty = ResourceProperty.RegisterComplexType(CreatePxiHighDensityTriggerPortList, null);
 
     /// <summary>
     ///   Gets a list of high density ports of a resource
@@ -331,12 +331,12 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     ///   Power output of the power supply, in watts.
     /// </summary>
-    public double PowerReading => (double)this._accessor.GetDoubleProperty(PowerReadingAttr + this._index);
+    public double PowerReading => this._accessor.GetDoubleProperty(PowerReadingAttr + this._index);
 
     /// <summary>
     ///   The temperature of the intake air, in degrees Celsius.
     /// </summary>
-    public double IntakeTemperature => (double)this._accessor.GetDoubleProperty(IntakeTempAttr + this._index);
+    public double IntakeTemperature => this._accessor.GetDoubleProperty(IntakeTempAttr + this._index);
 
     /// <summary>
     ///   AC line frequency to the power supply input, in Hertz.
