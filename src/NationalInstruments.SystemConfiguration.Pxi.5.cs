@@ -209,20 +209,20 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// Registered as uint while the public accessors take and return int. The values that fit here
     /// are the PxiChassisLEDBlinkPattern codes, which are single bits from 1 to 256.
     /// </summary>
-    private static readonly ResourceProperty PxiChassisLedBlinkPattern = ResourceProperty.RegisterSimpleType(typeof (uint), 184655872);
+    private static readonly ResourceProperty PxiChassisLedBlinkPatternProperty = ResourceProperty.RegisterSimpleType(typeof (uint), 184655872);
 
     /// <summary>
     ///   Gets the PXI Chassis LED Blink Pattern. Allows you to replace the default chassis blink pattern with a custom pattern.
     /// </summary>
     /// <param name="rsrc">PXI chassis hardware resource.</param>
-    public static int GetPxiChassisLedBlinkPattern(this HardwareResource rsrc) => (int)(uint)rsrc.GetPropertyValue(PxiChassisLedBlinkPattern);
+    public static int GetPxiChassisLedBlinkPattern(this HardwareResource rsrc) => (int)(uint)rsrc.GetPropertyValue(PxiChassisLedBlinkPatternProperty);
 
     /// <summary>
     ///   Sets the PXI Chassis LED Blink Pattern. Allows you to replace the default chassis blink pattern with a custom pattern.
     /// </summary>
     /// <param name="rsrc">PXI chassis hardware resource.</param>
     /// <param name="blinkPattern">Pattern to set the LEDs to blink.</param>
-    public static void SetPxiChassisLedBlinkPattern(this HardwareResource rsrc, int blinkPattern) => rsrc.SetPropertyValue(PxiChassisLedBlinkPattern, blinkPattern);
+    public static void SetPxiChassisLedBlinkPattern(this HardwareResource rsrc, int blinkPattern) => rsrc.SetPropertyValue(PxiChassisLedBlinkPatternProperty, blinkPattern);
 
     /// <summary>
     /// Read-only complex property: the setter delegate is null, so the bay list can only be
@@ -383,15 +383,15 @@ namespace NationalInstruments.SystemConfiguration.Pxi
         // Stays 0 when the query throws SystemConfigurationException. A resource that cannot
         // report its bays therefore appears as an empty list instead of throwing. Exceptions of
         // any other type still propagate.
-        int num = 0;
+        int count = 0;
         try
         {
-          num = this._accessor.GetIntegerProperty(psBayCountAttr);
+          count = this._accessor.GetIntegerProperty(psBayCountAttr);
         }
         catch (SystemConfigurationException)
         {
         }
-        return num;
+        return count;
       }
     }
 
@@ -470,7 +470,7 @@ namespace NationalInstruments.SystemConfiguration.Pxi
     /// <summary>
     /// Read as a plain attribute ID, with no index added: this is the number of ports.
     /// </summary>
-    private const int psPortCountAttr = 200286208;
+    private const int PortCountAttr = 200286208;
 
     internal PxiHighDensityTriggerPortList(ResourceAccessor accessor)
     {
@@ -497,15 +497,15 @@ namespace NationalInstruments.SystemConfiguration.Pxi
       {
         // Stays 0 when SystemConfigurationException is thrown, so a resource without these ports
         // enumerates as empty. Exceptions of any other type still propagate.
-        int num = 0;
+        int count = 0;
         try
         {
-          num = this._accessor.GetIntegerProperty(psPortCountAttr);
+          count = this._accessor.GetIntegerProperty(PortCountAttr);
         }
         catch (SystemConfigurationException)
         {
         }
-        return num;
+        return count;
       }
     }
 
